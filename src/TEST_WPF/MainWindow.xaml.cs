@@ -25,7 +25,7 @@ namespace TEST_WPF
             InitializeComponent();
             // Type must be decided before processArguments and the tile handlers, which all branch
             // on it.
-            type = GetType();
+            type = GetNotificationType();
             processArguments();
             Border.Focus();
         }
@@ -33,7 +33,7 @@ namespace TEST_WPF
         /// "-Available true" takes precedence over "-Deadline"; anything else, including a null
         /// dictionary, yields "default".
         /// </summary>
-        private string GetType()
+        private string GetNotificationType()
         {
             try
             {
