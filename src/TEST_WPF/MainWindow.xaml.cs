@@ -59,7 +59,6 @@ namespace TEST_WPF
         /// </summary>
         private void processArguments()
         {
-            string writtenSubheading;
             // try to write notification
             try
             {
@@ -86,7 +85,6 @@ namespace TEST_WPF
                         string writtenHeading = "Your computer will automatically upgrade on: ";
                         ((MainWindow)Application.Current.MainWindow).subHeading1Label.Text = writtenHeading;
                         ((MainWindow)Application.Current.MainWindow).subHeading1Text.Text = deadline;
-                        writtenSubheading = writtenHeading + deadline;
                         LogFile.lf.Append("SUBHEADING: ");
                         LogFile.lf.Append("Your computer will automatically upgrade on: " + deadline + Environment.NewLine);
                     }
