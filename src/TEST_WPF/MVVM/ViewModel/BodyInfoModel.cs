@@ -12,12 +12,12 @@ namespace TEST_WPF.MVVM.ViewModel
         public ObservableCollection<MVVM.Model.BodyInfo> BodyInfo { get; set; }
         public void LoadBodyInfo() 
         {
-            ObservableCollection<MVVM.Model.BodyInfo> versions = new ObservableCollection<MVVM.Model.BodyInfo>();
-            versions.Add(new Model.BodyInfo() { Text="FIRST LINE OF MVVM"});
-            versions.Add(new Model.BodyInfo() { Text = "SECOND LINE OF MVVM"});
+            ObservableCollection<MVVM.Model.BodyInfo> bodyInfo = new ObservableCollection<MVVM.Model.BodyInfo>();
+            bodyInfo.Add(new Model.BodyInfo() { Text="FIRST LINE OF MVVM"});
+            bodyInfo.Add(new Model.BodyInfo() { Text = "SECOND LINE OF MVVM"});
             // Assigned without raising a change notification, so a view bound earlier does not see
             // the new collection.
-            BodyInfo = versions;
+            BodyInfo = bodyInfo;
         }
     }
 }
